@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdsButton : MonoBehaviour
+{
+    public static AdsButton Adssssssss;
+    
+    void Start()
+    {
+        
+    }
+
+    private void Awake()
+    {
+        
+    }
+
+    public void AdReward()
+    {
+    }
+}
