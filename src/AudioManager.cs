@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays a sound by the name of its clip.
+/// </summary>
+public class AudioManager : MonoBehaviour
+{
+    public AudioSource[] sounds;
+
+    public void Play(string name)
+    {
+        foreach (AudioSource sound in sounds)
+        {
+            if (sound.clip.name == name)
+            {
+                sound.Play();
+            }
+        }
+    }
+}
