@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject.kept.Add(target as GameObject ?? ((Component)target).gameObject);
+            GameObject.kept.Add((GameObject)target);
         }
 
         /// <summary>
