@@ -473,19 +473,19 @@ public class PlayerController1 : MonoBehaviour
             {
                 FindObjectOfType<AudioManager>().Play("Davido");
             }
+        }
 
-            // The best score is stored as soon as it is beaten, not at death. All six high-score
-            // labels are refreshed together.
-            if (score > PlayerPrefs.GetInt("HighScore", 0))
-            {
-                PlayerPrefs.SetInt("HighScore", score);
-                highScore.text = score.ToString();
-                textAngryDavidoHigh.text = score.ToString();
-                HappyDavidoHigh.text = score.ToString();
-                textChiHigh.text = score.ToString();
-                textDinoHigh.text = score.ToString();
-                textIgweHigh.text = score.ToString();
-            }
+        // The best score is stored as soon as it is beaten, not at death. All six high-score
+        // labels are refreshed together.
+        if (score > PlayerPrefs.GetInt("HighScore", 0))
+        {
+            PlayerPrefs.SetInt("HighScore", score);
+            highScore.text = score.ToString();
+            textAngryDavidoHigh.text = score.ToString();
+            HappyDavidoHigh.text = score.ToString();
+            textChiHigh.text = score.ToString();
+            textDinoHigh.text = score.ToString();
+            textIgweHigh.text = score.ToString();
         }
     }
 }

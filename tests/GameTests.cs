@@ -132,7 +132,8 @@ public class GameTests
         Assert.Equal(6, Player.score);
         Assert.Equal(12, GameManagerS.gameManagerS.money);
         Assert.Equal(0, PlayerController1.statScore);
-        Assert.Equal(0, PlayerPrefs.GetInt("HighScore", 0));
+        Assert.Equal(6, PlayerPrefs.GetInt("HighScore", 0));
+        Assert.Equal(new[] { "6" }, Labels(highScoreLabels));
     }
 
     [Fact]
