@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AdsButton : MonoBehaviour
 {
-    public static AdsButton Adssssssss;
+    public static AdsButton adsButton;
     
     void Start()
     {
