@@ -76,14 +76,13 @@ public class PlayerController1 : MonoBehaviour
 
         rb = GetComponent<Rigidbody2D>();
         // Assumes a sprite one unit wide at scale 1, so half the scale is half the width.
-        float objectWidth = transform.localScale.x / 2; //get the scale of the platform and divide by two
+        float objectHalfWidth = transform.localScale.x / 2; //get the scale of the platform and divide by two
         // Half the visible width is aspect × orthographicSize, and subtracting half the sprite
         // keeps its edge on screen. Example: portrait 9:16 (aspect 0.5625), size 5, scale 1 gives
         // 2.8125 − 0.5 = 2.3125.
-        float ScreenLeftSide = Camera.main.aspect * Camera.main.orthographicSize - objectWidth;
         // Computed once. The clamp is symmetric about x = 0, so it relies on the camera being
         // centred there, and it is not refreshed if the screen size changes.
-        screenHalfWidthInWorldUnits = ScreenLeftSide;
+        screenHalfWidthInWorldUnits = Camera.main.aspect * Camera.main.orthographicSize - objectHalfWidth;
     }
     
     public void UnPauseGameBitch()
