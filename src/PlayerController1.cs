@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Random = System.Random;
 
 /// <summary>
 /// Drives the player: first-touch movement, clamping to the visible width, score labels, pickups,
