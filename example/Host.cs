@@ -97,7 +97,7 @@ public static class Host
     }
 
     /// <summary>
-    /// What the player would see and the jobs compute.
+    /// What the player would see, and what the game computes.
     /// </summary>
     public static string Status()
     {
